@@ -1,0 +1,50 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Loads scene 0 as the example does, with fresh saved state, and plays it as a player would.
+/// </summary>
+public abstract class Game
+{
+    protected Game()
+    {
+        Host.Reset();
+        PlayerPrefs.DeleteAll();
+        UnityEngine.Random.InitState(1);
+        Social.Reports.Clear();
+        UnityEngine.Advertisements.Advertisement.Shown = 0;
+        StartingGame.PlayGame = false;
+        Host.RegisterScene(0, Scene0.Build);
+        Host.LoadScene(0);
+    }
+
+    protected static GameObject Find(string name) => GameObject.Find(name);
+
+    protected static T Script<T>(string name) where T : class => Find(name).GetComponent<T>();
+
+    protected static void Tap(string name, string method, object value = null) => Find(name).SendMessage(method, value);
+
+    protected static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++) Host.Frame();
+    }
+
+    protected static GameObject Truck => Find("LilSquirter");
+
+    protected static bool Shown(string name) => Scene0.Show().Any(line => line == name || line.StartsWith(name + ":"));
+
+    protected static string Screen(string name) => Scene0.Show().FirstOrDefault(line => line.StartsWith(name + ":"));
+
+    protected static bool Reported(string id) => Social.Reports.Any(r => r.Contains(" " + id + " "));
+
+    protected static void StartRun()
+    {
+        Frames(1);
+        Tap("HomeScript", "StartGame");
+        Frames(1);
+    }
+}
