@@ -45,4 +45,145 @@ public class RunTests : Game
         foreach (DeactivateBuilding left in Object.FindObjectsOfType(typeof(DeactivateBuilding)).Cast<DeactivateBuilding>().Where(d => d.transform.position.y >= 0))
             Assert.True(left.transform.position.z >= z - 21, left.name);
     }
+
+    [Fact]
+    public void SteersWithKeysAndTiltInsideTheRoad()
+    {
+        StartRun();
+        Host.HoldKey("a", true);
+        Frames(5);
+        Assert.Equal(0.6f, Truck.transform.position.x, 2);
+        Frames(40);
+        Host.HoldKey("a", false);
+        Assert.InRange(Truck.transform.position.x, -2.5f, -2.3f);
+        Host.Tilt(new Vector3(0.4f, 0, 0));
+        Frames(30);
+        Host.Tilt(Vector3.zero);
+        Assert.InRange(Truck.transform.position.x, 2.4f, 2.9f);
+    }
+
+    [Fact]
+    public void SpraysLeftAndRightAndReachFollowsTheWaterUpgrade()
+    {
+        PlayerPrefs.SetInt("TotalMonies", 500);
+        Frames(1);
+        ParticleSystem hose = Find("WaterGun").GetComponent<ParticleSystem>();
+        Tap("LilSquirter", "WaterSprayLeft");
+        Frames(1);
+        Assert.True(hose.isPlaying);
+        Assert.True(hose.transform.forward.x < -0.4f);
+        Assert.Equal(0.21f, hose.startLifetime, 3);
+        Tap("LilSquirter", "WaterSprayRight");
+        Assert.True(hose.transform.forward.x > 0.4f);
+        Tap("LilSquirter", "StopSpray");
+        Assert.False(hose.isPlaying);
+
+        Tap("UpgradeMenu", "BuyWater");
+        Tap("UpgradeMenu", "ToGamePlay");
+        Frames(2);
+        Assert.Equal(0.25f, Find("WaterGun").GetComponent<ParticleSystem>().startLifetime, 3);
+    }
+
+    static int Burning() => GameObject.FindGameObjectsWithTag("Fire").Count(b => b.GetComponent<BuildingFireSpawn>().Fire.activeSelf);
+
+    [Fact]
+    public void WaterPutsFiresOutAndPassingThemPays()
+    {
+        PlayerPrefs.SetFloat("Water", 0.75f);
+        StartRun();
+        Tap("LilSquirter", "WaterSprayLeft");
+        Tap("LilSquirter", "WaterSprayRight");
+        Frames(1);
+        Assert.True(Burning() > 0);
+        Frames(600);
+        int fires = PlayerPrefs.GetInt("TotalFires");
+        Assert.True(fires > 0);
+        Assert.Equal("FiresText: " + fires, Screen("FiresText"));
+        Assert.True(PlayerPrefs.GetInt("TotalMonies") >= fires * 30);
+    }
+
+    [Fact]
+    public void TheDutyPowerPutsFiresOutWithoutSpraying()
+    {
+        StartRun();
+        Frames(600);
+        Assert.Equal(0, PlayerPrefs.GetInt("TotalFires"));
+
+        PlayerPrefs.SetInt("DutyActive", 1);
+        Tap("HomeScript", "HomeButton");
+        Frames(1);
+        StartRun();
+        Frames(600);
+        Assert.True(PlayerPrefs.GetInt("TotalFires") > 0);
+    }
+
+    static GameObject[] Active(string name) =>
+        Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>().Select(t => t.gameObject).Where(g => g.name == name).ToArray();
+
+    static GameObject[] Row(float x) =>
+        Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>()
+            .Where(t => t.position.x == x && t.position.y == 0 && (t.gameObject.name.Contains("Building") || t.gameObject.name.Contains("Apartment")))
+            .Select(t => t.gameObject).ToArray();
+
+    [Fact]
+    public void FiveSpawnersLineTheStreetWithBuildings()
+    {
+        StartRun();
+        Frames(300);
+        float z = Truck.transform.position.z;
+        foreach (float x in new[] { -6f, 6f, -15f, 15f })
+        {
+            GameObject[] row = Row(x);
+            Assert.True(row.Length > 10, "row " + x);
+            Assert.True(row.Max(b => b.transform.position.z) > z + 100, "row " + x);
+        }
+        Assert.True(Active("FarBuilding").Length > 5);
+        Assert.True(Active("FarBuilding").Max(b => b.transform.position.z) > z + 100);
+    }
+
+    [Fact]
+    public void TrafficAndItemsComeFromTheThreeSpawnersAndCarsDrive()
+    {
+        StartRun();
+        Frames(300);
+        GameObject[] pooled = Active("Vehicle");
+        Assert.NotEmpty(pooled);
+        Assert.NotEmpty(new[] { "GreenCar", "BlackCar", "RedCar", "YellowCar", "GreenBus", "RedBus", "PurpleBus", "YellowBus" }.SelectMany(n => Active(n + "(Clone)")));
+        Assert.NotEmpty(Active("Coin(Clone)"));
+        GameObject car = pooled[0];
+        float before = car.transform.position.z;
+        Frames(10);
+        Assert.Equal(before + 2, car.transform.position.z, 2);
+    }
+
+    /// <summary>A pooled car, put just ahead of the truck, a little to its left.</summary>
+    static CarBehavior CarAhead()
+    {
+        GameObject car = Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>().Select(t => t.gameObject).First(g => g.name == "Vehicle");
+        car.SetActive(false);
+        car.transform.position = Truck.transform.position + new Vector3(-0.3f, 0.5f, 3);
+        car.SetActive(true);
+        return car.GetComponent<CarBehavior>();
+    }
+
+    [Fact]
+    public void ACrashHonksDamagesFlipsAndAtNoHealthEndsTheRun()
+    {
+        PlayerPrefs.SetInt("TotalMonies", 500);
+        Frames(1);
+        Tap("UpgradeMenu", "BuyArmor");
+        StartRun();
+        Frames(140);
+        CarBehavior car = CarAhead();
+        Frames(10);
+        Assert.True(car.honk.isPlaying);
+        Assert.True(car.flipleft);
+        Assert.Equal("HealthBar: 0.50", Screen("HealthBar"));
+        Assert.Equal(1, PlayerPrefs.GetInt("TotalNumOfCrashes"));
+
+        CarAhead();
+        Frames(100);
+        Assert.True(InfinitePlatform.EndGame);
+        Assert.True(Shown("GameOverScreen"));
+    }
 }
