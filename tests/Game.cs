@@ -41,6 +41,13 @@ public abstract class Game
 
     protected static bool Reported(string id) => Social.Reports.Any(r => r.Contains(" " + id + " "));
 
+    /// <summary>A copy of an original, put just ahead of the truck, as the spawners place them.</summary>
+    protected static GameObject Ahead(string original, float x = 0)
+    {
+        GameObject source = UnityEngine.Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>().Select(t => t.gameObject).First(g => g.name == original);
+        return UnityEngine.Object.Instantiate(source, Truck.transform.position + new Vector3(x, 0.5f, 2), Quaternion.identity);
+    }
+
     protected static void StartRun()
     {
         Frames(1);

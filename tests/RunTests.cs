@@ -156,16 +156,6 @@ public class RunTests : Game
         Assert.Equal(before + 2, car.transform.position.z, 2);
     }
 
-    /// <summary>A pooled car, put just ahead of the truck, a little to its left.</summary>
-    static CarBehavior CarAhead()
-    {
-        GameObject car = Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>().Select(t => t.gameObject).First(g => g.name == "Vehicle");
-        car.SetActive(false);
-        car.transform.position = Truck.transform.position + new Vector3(-0.3f, 0.5f, 3);
-        car.SetActive(true);
-        return car.GetComponent<CarBehavior>();
-    }
-
     [Fact]
     public void ACrashHonksDamagesFlipsAndAtNoHealthEndsTheRun()
     {
@@ -174,14 +164,14 @@ public class RunTests : Game
         Tap("UpgradeMenu", "BuyArmor");
         StartRun();
         Frames(140);
-        CarBehavior car = CarAhead();
+        CarBehavior car = Ahead("GreenCar", -0.3f).GetComponent<CarBehavior>();
         Frames(10);
         Assert.True(car.honk.isPlaying);
         Assert.True(car.flipleft);
         Assert.Equal("HealthBar: 0.50", Screen("HealthBar"));
         Assert.Equal(1, PlayerPrefs.GetInt("TotalNumOfCrashes"));
 
-        CarAhead();
+        Ahead("GreenCar");
         Frames(100);
         Assert.True(InfinitePlatform.EndGame);
         Assert.True(Shown("GameOverScreen"));
