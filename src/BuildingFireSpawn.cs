@@ -149,7 +149,7 @@ public class BuildingFireSpawn : MonoBehaviour {
             {
                 if (transform.position.z < FireTruck.position.z + 2)
                 {
-                    if (FireRandom == 1)
+                    if (FireRandom == 1 && !Extinguished)
                     {
                         can.Play("MoneyMove");
                         Fire.SetActive(false);
@@ -169,7 +169,7 @@ public class BuildingFireSpawn : MonoBehaviour {
                 {
                     if (transform.position.z < FireTruck.position.z + 1)
                     {
-                        if (FireRandom == 1)
+                        if (FireRandom == 1 && !Extinguished)
                         {
                             can.Play("MoneyMove");
                             Fire.SetActive(false);
