@@ -228,9 +228,9 @@ public static class Scene0
         Screens[typeof(PauseMenu)] = pause.Menu;
         Add<HydrantProgression>(Make("HydrantProgression"));
         Screens[typeof(HydrantProgression)] = menu.HydrantMenu;
-        GameObject store = Make("IAPs");
-        Add<IAPs>(store).IAPManager = store;
+        GameObject store = Make("IAPManager");
         Add<IAPManager>(store);
+        Add<IAPs>(Make("IAPs")).IAPManager = store;
         Add<ChangeQuality>(Make("ChangeQuality"));
         Add<MiscAudio>(Make("MiscAudio"));
         SwitchTrucks switchTrucks = Add<SwitchTrucks>(Make("SwitchTrucks"));
