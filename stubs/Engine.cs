@@ -9,7 +9,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1;
-        public static float deltaTime { get; internal set; }
         /// <summary>Scaled seconds since the host started.</summary>
         public static float time { get; internal set; }
     }
@@ -111,7 +110,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public Vector3 size = new Vector3(1, 1, 1);
-        public bool enabled = true;
 
         internal bool Overlaps(Collider other)
         {

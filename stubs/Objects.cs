@@ -12,14 +12,13 @@ namespace UnityEngine
     {
         public string name;
 
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+        public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
-            GameObject source = original is Component c ? c.gameObject : original as GameObject;
-            GameObject copy = Host.Copy(source);
+            GameObject copy = Host.Copy(original);
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             Host.WakeTree(copy);
-            return original is Component ? copy.GetComponent(original.GetType()) as T : copy as T;
+            return copy;
         }
 
         public static void Destroy(Object obj) => Host.Destroy(obj);
@@ -60,7 +59,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() where T : class => Components.OfType<T>().FirstOrDefault();
-        public Component GetComponent(Type type) => Components.FirstOrDefault(type.IsInstanceOfType);
 
         public T AddComponent<T>() where T : Component, new()
         {
@@ -95,8 +93,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
-        public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
     }
 
     public class Behaviour : Component
@@ -157,7 +153,7 @@ namespace UnityEngine
         internal static readonly HashSet<string> Keys = new HashSet<string>();
         internal static int? PendingScene;
         static bool loading;
-        public static int FrameCount { get; private set; }
+        static int FrameCount;
 
         public static void RegisterScene(int index, Action build) => Scenes[index] = build;
         public static void HoldKey(string key, bool down) { if (down) Keys.Add(key); else Keys.Remove(key); }
@@ -191,8 +187,7 @@ namespace UnityEngine
         {
             if (PendingScene.HasValue) LoadScene(PendingScene.Value);
             FrameCount++;
-            Time.deltaTime = Time.timeScale / Application.targetFrameRate;
-            Time.time += Time.deltaTime;
+            Time.time += Time.timeScale / Application.targetFrameRate;
             var scripts = Live.Where(g => g.activeInHierarchy).SelectMany(g => g.Components.OfType<MonoBehaviour>()).ToList();
             foreach (MonoBehaviour s in scripts)
                 if (!s.Started && Runs(s)) { s.Started = true; Call(s, "Start", null); }
@@ -352,7 +347,7 @@ namespace UnityEngine
         /// <summary>Colliders that start to overlap get OnTriggerEnter; a playing spray hits what lies on its line.</summary>
         static void Physics()
         {
-            var colliders = Live.Where(g => g.activeInHierarchy).SelectMany(g => g.Components.OfType<Collider>()).Where(c => c.enabled).ToList();
+            var colliders = Live.Where(g => g.activeInHierarchy).SelectMany(g => g.Components.OfType<Collider>()).ToList();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
