@@ -201,7 +201,7 @@ namespace UnityEngine
             Sweep();
         }
 
-        static bool Runs(MonoBehaviour s) => s.enabled && s.gameObject.activeInHierarchy && !Doomed.Contains(s.gameObject) && Live.Contains(s.gameObject);
+        static bool Runs(MonoBehaviour s) => s.enabled && s.gameObject.activeInHierarchy && !Doomed.Contains(s.gameObject);
 
         internal static void Step(Coroutine c)
         {
