@@ -35,6 +35,8 @@ public abstract class Game
 
     protected static GameObject Truck => Find("LilSquirter");
 
+    protected static int Monies => PlayerPrefs.GetInt("TotalMonies");
+
     protected static bool Shown(string name) => Scene0.Show().Any(line => line == name || line.StartsWith(name + ":"));
 
     protected static string Screen(string name) => Scene0.Show().FirstOrDefault(line => line.StartsWith(name + ":"));

@@ -5,8 +5,6 @@ using Xunit;
 /// <summary>Jobs of what the truck collects: coins, fuel, stars, hydrants; and the end of a run.</summary>
 public class ItemTests : Game
 {
-    static int Monies => PlayerPrefs.GetInt("TotalMonies");
-
     [Fact]
     public void ACoinPaysMonies()
     {

@@ -7,8 +7,6 @@ using Xunit;
 /// <summary>Jobs of the power-up shop, the upgrade shop and the monies store.</summary>
 public class ShopTests : Game
 {
-    static int Monies => PlayerPrefs.GetInt("TotalMonies");
-
     [Fact]
     public void ThePowerUpShopSellsGivesMoniesAndGoesBackToPlay()
     {
