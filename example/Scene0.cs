@@ -35,8 +35,8 @@ public static class Scene0
 
     static void Box(GameObject go, float x, float y, float z) => Add<Collider>(go).size = new Vector3(x, y, z);
 
-    static T Ui<T>(string name, GameObject parent, bool active = true) where T : Component, new() =>
-        Add<T>(Make(name, (parent ?? Canvas).transform, active: active));
+    static T Ui<T>(string name, GameObject parent) where T : Component, new() =>
+        Add<T>(Make(name, (parent ?? Canvas).transform));
 
     static GameObject Panel(string name, GameObject parent = null, bool active = false) => Make(name, (parent ?? Canvas).transform, active: active);
 

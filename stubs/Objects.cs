@@ -281,7 +281,6 @@ namespace UnityEngine
             foreach (Object obj in Doomed.ToList())
             {
                 if (obj is GameObject go) { go.transform.SetParent(null); Remove(go); }
-                else if (obj is Component c) c.gameObject.Components.Remove(c);
             }
             Doomed.Clear();
         }
@@ -301,7 +300,7 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>();
             GameObject copy = Clone(original, null, map);
             copy.name = original.name + "(Clone)";
-            foreach (var pair in map.Where(p => p.Key is Component).ToList())
+            foreach (var pair in map.Where(p => p.Key is Component && !(p.Key is Transform)).ToList())
                 foreach (FieldInfo field in Fields(pair.Key.GetType()))
                     field.SetValue(pair.Value, Relink(field.GetValue(pair.Key), map));
             return copy;
