@@ -12,6 +12,7 @@ public static class Program
     {
         Host.RegisterScene(0, Scene0.Build);
         Host.LoadScene(0);
+        Host.Frame();
         string line;
         while ((line = Console.ReadLine()) != null)
         {
@@ -31,8 +32,9 @@ public static class Program
             case "tap" when words.Length == 3 || words.Length == 4 && float.TryParse(words[3], NumberStyles.Float, CultureInfo.InvariantCulture, out _):
                 GameObject target = GameObject.Find(words[1]);
                 if (target == null) Console.WriteLine("no object " + words[1]);
-                else if (words.Length == 3) target.SendMessage(words[2]);
-                else target.SendMessage(words[2], float.Parse(words[3], CultureInfo.InvariantCulture));
+                else if (!Host.Tap(target, words[2], words.Length == 3 ? null : (object)float.Parse(words[3], CultureInfo.InvariantCulture)))
+                    Console.WriteLine("no script " + words[2].Split('.')[0] + " on " + words[1]);
+                Host.Frame();
                 return true;
             case "hold" when words.Length == 3 && int.TryParse(words[2], out int frames):
                 Host.HoldKey(words[1], true);

@@ -159,6 +159,17 @@ namespace UnityEngine
         public static void HoldKey(string key, bool down) { if (down) Keys.Add(key); else Keys.Remove(key); }
         public static void Tilt(Vector3 acceleration) => Input.acceleration = acceleration;
 
+        /// <summary>A button's click: METHOD goes to every script on the object, SCRIPT.METHOD to that script alone; false when it has no such script.</summary>
+        public static bool Tap(GameObject target, string method, object value = null)
+        {
+            int dot = method.IndexOf('.');
+            if (dot < 0) { target.SendMessage(method, value); return true; }
+            MonoBehaviour script = target.Components.OfType<MonoBehaviour>().FirstOrDefault(s => s.GetType().Name == method.Substring(0, dot));
+            if (script == null) return false;
+            if (!Call(script, method.Substring(dot + 1), value)) Debug.Log("SendMessage " + method + " has no receiver! (" + target.name + ")");
+            return true;
+        }
+
         /// <summary>Destroys everything, kept objects too, and sets time and input back.</summary>
         public static void Reset()
         {

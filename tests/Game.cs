@@ -26,7 +26,12 @@ public abstract class Game
 
     protected static T Script<T>(string name) where T : class => Find(name).GetComponent<T>();
 
-    protected static void Tap(string name, string method, object value = null) => Find(name).SendMessage(method, value);
+    /// <summary>A tap as the phone makes it: handled, then one frame.</summary>
+    protected static void Tap(string name, string method, object value = null)
+    {
+        Assert.True(Host.Tap(Find(name), method, value));
+        Frames(1);
+    }
 
     protected static void Frames(int count)
     {

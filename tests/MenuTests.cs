@@ -68,26 +68,25 @@ public class MenuTests : Game
         Assert.True(Shown("Menu"));
         Assert.False(bgm.isPlaying);
         Tap("PauseMenu", "Continue");
-        Frames(30);
-        Assert.True(Truck.transform.position.z > z + 20);
         Assert.True(bgm.isPlaying);
 
-        Tap("PauseMenu", "TurnOffSounds");
-        Frames(1);
+        Tap("PauseMenu", "Pause");
+        Tap("PauseMenu", "PauseMenu.TurnOffSounds");
         Assert.All(GameObject.FindGameObjectsWithTag("Sound"), car => Assert.False(car.GetComponent<AudioSource>().enabled));
         Assert.True(Shown("MuteSound"));
-        Tap("PauseMenu", "TurnOnSounds");
-        Frames(1);
+        Tap("PauseMenu", "PauseMenu.TurnOnSounds");
         Assert.All(GameObject.FindGameObjectsWithTag("Sound"), car => Assert.True(car.GetComponent<AudioSource>().enabled));
-
-        Tap("PauseMenu", "TurnOffMusic");
-        Assert.False(bgm.isPlaying);
+        Tap("PauseMenu", "PauseMenu.TurnOffMusic");
         Assert.True(Shown("MuteMusic"));
+        Tap("PauseMenu", "Continue");
+        Frames(30);
+        Assert.True(Truck.transform.position.z > z + 20);
+        Assert.False(bgm.isPlaying);
+
         Tap("PauseMenu", "ToNextScene");
-        Frames(1);
         Assert.True(Shown("MuteMusic"));
         Assert.False(Find("BGM").GetComponent<AudioSource>().isPlaying);
-        Tap("PauseMenu", "TurnOnMusic");
+        Tap("PauseMenu", "HomeMutes.TurnOnMusic");
         Assert.True(Find("BGM").GetComponent<AudioSource>().isPlaying);
         Assert.True(Shown("MusicIcon"));
     }

@@ -41,11 +41,15 @@ public class PowerUpTests : Game
         Assert.Equal("CoinText: 0", Screen("CoinText"));
         Assert.Equal(0, PlayerPrefs.GetInt("ShieldNum"));
 
-        Tap("PowerUps", "Refill");
-        Frames(1);
+        Tap("PowerUps", "FuelRefill.Refill");
         Assert.Equal(0, PlayerPrefs.GetInt("RefillNum"));
-        Assert.Equal(0, PlayerPrefs.GetInt("RefillHealthNum"));
         Assert.Equal("FuelGauge: 1.00", Screen("FuelGauge"));
+        Assert.Equal("1", Script<HealthRefill>("PowerUps").RefillText.text);
+        Assert.True(Shown("DisabledButton"));
+        Frames(451);
+        Tap("PowerUps", "OpenPowerUps");
+        Tap("PowerUps", "HealthRefill.Refill");
+        Assert.Equal(0, PlayerPrefs.GetInt("RefillHealthNum"));
         Assert.True(Shown("DisabledButton"));
         Tap("PowerUps", "CoinPower", 0);
         Assert.False(score.DoubleCoinMonies);
