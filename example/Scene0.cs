@@ -79,7 +79,6 @@ public static class Scene0
         burn.MoniesScript = truck;
         burn.Fire = fire;
         burn.can = can;
-        burn.FireFrequency = 20;
         burn.Wall1 = Add<ParticleSystem>(Make("Wall1", fire.transform, x, 0, -50));
         burn.Wall2 = Add<ParticleSystem>(Make("Wall2", fire.transform, x, 0, -50));
         burn.Wall3 = Add<ParticleSystem>(Make("Wall3", fire.transform, x, 0, -50));

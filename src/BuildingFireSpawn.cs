@@ -63,6 +63,8 @@ public class BuildingFireSpawn : MonoBehaviour {
     /// OnEnable runs again each time the tile is reused, so every per-fire field is reset here.
     /// </summary>
     void OnEnable () {
+        // The first OnEnable runs before Start, so the saved settings are read here as well.
+        Start();
         originalHP = HP;
         Extinguished = false;
         Num = 0;

@@ -35,8 +35,7 @@ public class CarSpawn : MonoBehaviour
         // frame rate, not time.
         IncreaseVehicles = IncreaseVehicles + .1f;
 
-        // Once past 50, RandomCarCap drops from 100 to 30; the roll below uses a fixed range, so
-        // this value does not change what spawns here.
+        // Once past 50, RandomCarCap drops from 100 to 30, so the roll below fills more slots.
         if (IncreaseVehicles > 50)
         {
             RandomCarCap = 30;  
@@ -48,9 +47,9 @@ public class CarSpawn : MonoBehaviour
         // the point is 150 or more units away.
         if (distanceBetween < 150f)
         {
-            // Integer Range excludes the max, so values are 0 to 64: 1 to 8 give one vehicle each,
-            // 9 to 12 a coin row, 13 one coin, and the rest leave the slot empty.
-            RandomCar = Random.Range(0, 65); 
+            // Integer Range excludes the max, so values are 0 to RandomCarCap - 1: 1 to 8 give one
+            // vehicle each, 9 to 12 a coin row, 13 one coin, and the rest leave the slot empty.
+            RandomCar = Random.Range(0, RandomCarCap); 
 
             if (RandomCar == 1) // spawn random cars
             {
@@ -94,7 +93,7 @@ public class CarSpawn : MonoBehaviour
                 Instantiate(PurpleBus, generationPoint.position, GreenCar.transform.rotation);
             }
 
-            // Four of 65 rolls give a row of six coins spaced 1.5 units, spanning 7.5 units of the
+            // Rolls 9 to 12 give a row of six coins spaced 1.5 units, spanning 7.5 units of the
             // lane.
             if (RandomCar > 8 && RandomCar <= 12)//the below sections spawn a row of six coins, or a single coin
             {

@@ -54,7 +54,10 @@ public class HomeMenu : MonoBehaviour
         {
             Story.SetActive(true);
             BGM.Stop();
-            BGM2.Play();
+            if (PlayerPrefs.GetInt("Music") != 1)
+            {
+                BGM2.Play();
+            }
         }
         if (PlayerPrefs.GetInt("Sauce") == 1)
         {
@@ -177,6 +180,7 @@ public class HomeMenu : MonoBehaviour
             GameOverScreen.SetActive(false);
             GameOverCam.SetActive(false);
             HydrantMenu.SetActive(false);
+            BGM3.Pause();
             HomeScreen.SetActive(true);
         }
     }

@@ -202,7 +202,8 @@ public class NewItemSpawn : MonoBehaviour
 		{
 			bool littleMonkyShine = false;
 			// Scans upward from RandomCar for an inactive vehicle. If none is free up to index 20,
-			// it picks a new start in 0 to 19 and scans again.
+			// it picks a new start in 0 to 19 and scans again; once a scan from 0 finds none, every
+			// vehicle is out and none is placed.
 			while(!littleMonkyShine)
 			{
 				for (int i = RandomCar; i < 21; i++)
@@ -218,6 +219,7 @@ public class NewItemSpawn : MonoBehaviour
 					{
 					    if(i == 20)
 					    {
+						    littleMonkyShine = RandomCar == 0;
 						    RandomCar = Random.Range(0, 20);
 					    }
 					}

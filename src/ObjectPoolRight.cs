@@ -69,8 +69,6 @@ public class ObjectPoolRight : MonoBehaviour
             // The integer Random.Range excludes its upper bound, so this draws 1 to 40, one value
             // per pooled object.
             RandomNumber = Random.Range(1, 41);
-            // Values 2 through 13 are checked only inside this block, so those buildings are
-            // reached only after a first draw of 1 followed by a redraw.
             if (RandomNumber == 1)
             {
                 if (!Building1.activeInHierarchy)
@@ -89,6 +87,7 @@ public class ObjectPoolRight : MonoBehaviour
                     RandomNumber = Random.Range(2, 41);
 
                 }
+            }
                 // Each later branch redraws when its object is already active. The new value is
                 // tested only by the branches after it, so a draw that lands earlier places
                 // nothing this frame.
@@ -265,9 +264,7 @@ public class ObjectPoolRight : MonoBehaviour
                         RandomNumber = Random.Range(1, 41);
                     }
                 }
-            }
-            // From here the checks run on any draw. Several buildings can be placed in one frame
-            // when redraws land on later values.
+            // Several buildings can be placed in one frame when redraws land on later values.
             if(RandomNumber == 14)
             {
                 if (!Building3.activeInHierarchy)
@@ -282,15 +279,13 @@ public class ObjectPoolRight : MonoBehaviour
                     RandomNumber = Random.Range(1, 41);
                 }
             }
-            // This branch and the one above both use Building3, so a draw of 14 or 15 places the
-            // same object.
             if (RandomNumber == 15)
             {
-                if (!Building3.activeInHierarchy)
+                if (!Building3Yellow.activeInHierarchy)
                 {
-                    Building3.SetActive(true);
-                    Building3.transform.position = generationPoint.transform.position;
-                    Building3.transform.rotation = generationPoint.transform.rotation;
+                    Building3Yellow.SetActive(true);
+                    Building3Yellow.transform.position = generationPoint.transform.position;
+                    Building3Yellow.transform.rotation = generationPoint.transform.rotation;
                     generationPoint.transform.Translate(0, 0, -8.8f);
                 }
                 else

@@ -451,11 +451,11 @@ public class ObjectPoolSpawn : MonoBehaviour {
 
 				if (RandomNumber == 15)
 			{
-				if (!Building3.activeInHierarchy)
+				if (!Building3Yellow.activeInHierarchy)
 				{
-					Building3.SetActive(true);
-					Building3.transform.position = generationPoint.transform.position;
-					Building3.transform.rotation = generationPoint.transform.rotation;
+					Building3Yellow.SetActive(true);
+					Building3Yellow.transform.position = generationPoint.transform.position;
+					Building3Yellow.transform.rotation = generationPoint.transform.rotation;
 					generationPoint.transform.Translate(0,0,GenPointMovement);
 					NumFail = 0;
 				}

@@ -126,7 +126,7 @@ public class PowerUpMenu : MonoBehaviour {
 	}
 	public void CloseBox()
 	{
-		StopCoroutine (DisableLimitBox ());
+		StopAllCoroutines ();
 		BuyBox.SetActive (false);
 		PowerUpLimitBox.SetActive (false);
 		NotEnoughBox.SetActive (false);

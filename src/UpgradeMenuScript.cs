@@ -189,8 +189,9 @@ public class UpgradeMenuScript : MonoBehaviour
 			FireCostText.text = "MAX";
 		}
 
-		// Reads the stored wallet rather than the field; every purchase writes the store right
-		// after subtracting, so both agree once a purchase finishes.
+		// The wallet is reloaded each frame, because the power-up shop and the monies store write
+		// it too.
+		TotalMonies = PlayerPrefs.GetInt("TotalMonies");
 		TotalMoniesText.text = PlayerPrefs.GetInt("TotalMonies") + "";
 
 		// MoniesNeeded is only set when a purchase fails, so this text reflects the last failed
@@ -761,7 +762,7 @@ public class UpgradeMenuScript : MonoBehaviour
 	/// <summary>
 	/// Restores base gameplay values and clears levels, wallet and best distance. FirstPurchase is
 	/// left set, so the first-purchase achievement does not fire again. Costs are stored as 0 and
-	/// become 500 on the next Start; the fields already loaded in this scene are not changed.
+	/// become 500 when Start loads them again at the end.
 	/// </summary>
 	public void ResetUpgrades()
 	{
@@ -779,6 +780,7 @@ public class UpgradeMenuScript : MonoBehaviour
 		PlayerPrefs.SetInt("TotalMonies", 0);
 		PlayerPrefs.SetInt("Fire", 45);
 		PlayerPrefs.SetFloat("BestDistance", 0f);
+		Start();
 	}
 
 	public void CloseBuyBox()

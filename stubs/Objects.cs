@@ -111,7 +111,7 @@ namespace UnityEngine
             return coroutine;
         }
 
-        public void StopCoroutine(IEnumerator routine) => Host.Routines.RemoveAll(c => c.Routine == routine);
+        public void StopAllCoroutines() => Host.Routines.RemoveAll(c => c.Owner == this);
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Host.Invokes.Add(new Invocation { Owner = this, Method = methodName, Due = Time.time + time, Rate = repeatRate });

@@ -55,6 +55,17 @@ public abstract class Game
         return UnityEngine.Object.Instantiate(source, Truck.transform.position + new Vector3(x, 0.5f, 2), Quaternion.identity);
     }
 
+    /// <summary>The first building seen burning from now on.</summary>
+    protected static BuildingFireSpawn NextFire()
+    {
+        while (true)
+        {
+            Frames(1);
+            foreach (GameObject fire in GameObject.FindGameObjectsWithTag("Fire"))
+                if (fire.GetComponent<BuildingFireSpawn>().Fire.activeSelf) return fire.GetComponent<BuildingFireSpawn>();
+        }
+    }
+
     protected static void StartRun()
     {
         Frames(1);

@@ -109,6 +109,7 @@ public class MenuTests : Game
             Assert.True(Shown(screen));
             Assert.False(Shown("HomeScreen"));
             Tap("HomeScript", "HomeButton");
+            Assert.False(Find("BGM3").GetComponent<AudioSource>().isPlaying);
             Assert.False(Shown(screen));
             Assert.True(Shown("HomeScreen"));
         }

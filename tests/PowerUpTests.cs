@@ -78,13 +78,7 @@ public class PowerUpTests : Game
     {
         StartRun();
         Tap("PowerUps", "DoubleFireMonies", 1);
-        BuildingFireSpawn burning = null;
-        while (burning == null)
-        {
-            Frames(1);
-            foreach (GameObject fire in GameObject.FindGameObjectsWithTag("Fire"))
-                if (fire.GetComponent<BuildingFireSpawn>().Fire.activeSelf) burning = fire.GetComponent<BuildingFireSpawn>();
-        }
+        BuildingFireSpawn burning = NextFire();
         burning.gameObject.SendMessage("Extinguish", 50f);
         while (burning.transform.position.z > Truck.transform.position.z - 3) Frames(1);
         Assert.Equal(burning.MoniesAmount * 2, PlayerPrefs.GetInt("TotalMonies"));

@@ -93,7 +93,7 @@ public class RunTests : Game
         StartRun();
         Tap("LilSquirter", "WaterSprayLeft");
         Tap("LilSquirter", "WaterSprayRight");
-        Frames(1);
+        Frames(10);
         Assert.True(Burning() > 0);
         Frames(600);
         int fires = PlayerPrefs.GetInt("TotalFires");
@@ -113,6 +113,10 @@ public class RunTests : Game
         Tap("HomeScript", "HomeButton");
         Frames(1);
         StartRun();
+        int before = Monies;
+        BuildingFireSpawn burning = NextFire();
+        while (burning.transform.position.z > Truck.transform.position.z - 3) Frames(1);
+        Assert.Equal(before + burning.MoniesAmount, Monies);
         Frames(600);
         Assert.True(PlayerPrefs.GetInt("TotalFires") > 0);
     }
@@ -137,6 +141,9 @@ public class RunTests : Game
             Assert.True(row.Length > 10, "row " + x);
             Assert.True(row.Max(b => b.transform.position.z) > z + 100, "row " + x);
         }
+        // Every first draw can place its building: the right row's 2 to 13, the left row's 15.
+        Assert.True(Row(6f).Count(b => b.name.StartsWith("Building1") || b.name.StartsWith("Building2")) > 3);
+        Assert.True(Script<ObjectPoolSpawn>("ObjectPoolSpawn").Building3Yellow.transform.position.z > 0);
         Assert.True(Active("FarBuilding").Length > 5);
         Assert.True(Active("FarBuilding").Max(b => b.transform.position.z) > z + 100);
     }
@@ -154,6 +161,14 @@ public class RunTests : Game
         float before = car.transform.position.z;
         Frames(10);
         Assert.Equal(before + 2, car.transform.position.z, 2);
+
+        // With all 21 pooled cars out, a new block places none instead of searching forever.
+        foreach (GameObject vehicle in Script<NewItemSpawn>("VehicleScript3").Vehicles)
+        {
+            vehicle.transform.position = new Vector3(40, 0.5f, Truck.transform.position.z + 300);
+            vehicle.SetActive(true);
+        }
+        Assert.True(System.Threading.Tasks.Task.Run(() => Frames(120)).Wait(10000));
     }
 
     [Fact]

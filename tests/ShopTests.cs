@@ -94,6 +94,15 @@ public class ShopTests : Game
         Assert.Equal((50, 100, 0.2f, 45), (PlayerPrefs.GetInt("health"), PlayerPrefs.GetInt("Fuel"), PlayerPrefs.GetFloat("Water"), PlayerPrefs.GetInt("Fire")));
         Assert.Equal("ArmorCostText: 500", Screen("ArmorCostText"));
         Assert.Equal("FireFill: 0.00", Screen("FireFill"));
+
+        // Monies from the power-up shop's button are spent without a reload, and a reset in between
+        // starts the track again at level 0.
+        Tap("PowerUpMenu", "MoniesCheat");
+        Tap("UpgradeMenu", "BuyArmor");
+        Tap("UpgradeMenu", "ResetUpgrades");
+        Tap("PowerUpMenu", "MoniesCheat");
+        Tap("UpgradeMenu", "BuyArmor");
+        Assert.Equal((500, 100, 1), (Monies, PlayerPrefs.GetInt("health"), PlayerPrefs.GetInt("ArmorLevel")));
     }
 
     [Fact]
