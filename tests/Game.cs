@@ -70,6 +70,5 @@ public abstract class Game
     {
         Frames(1);
         Tap("HomeScript", "StartGame");
-        Frames(1);
     }
 }

@@ -109,7 +109,6 @@ public class ItemTests : Game
 
         foreach (string hydrant in new[] { "Duty", "Nav", "End", "Wealth" }) PlayerPrefs.SetInt(hydrant, 1);
         Tap("HomeScript", "HomeButton");
-        Frames(1);
         StartRun();
         for (int i = 0; i < 10; i++) Truck.SendMessage("PlusOneFire");
         Truck.SendMessage("AddMonies", 5000);
@@ -142,14 +141,12 @@ public class ItemTests : Game
         Assert.Equal(1, UnityEngine.Advertisements.Advertisement.Shown);
 
         Tap("HomeScript", "HomeButton");
-        Frames(1);
         StartRun();
         CrashAt(5);
         Assert.True(Shown("GameOverScreen"));
         Assert.Equal(best, PlayerPrefs.GetFloat("BestDistance"));
 
         Tap("HomeScript", "HomeButton");
-        Frames(1);
         StartRun();
         CrashAt(best + 10);
         Assert.True(Shown("RecordUI"));
@@ -174,7 +171,6 @@ public class ItemTests : Game
         int reports = Social.Reports.Count(r => r.StartsWith("achievement"));
 
         Tap("HomeScript", "HomeButton");
-        Frames(1);
         StartRun();
         for (int i = 0; i < 50; i++) Truck.SendMessage("PlusOneFire");
         CrashAt(1000);

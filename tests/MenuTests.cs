@@ -10,29 +10,24 @@ public class MenuTests : Game
         Frames(1);
         Tap("HomeScript", "OpenHydrants");
         Tap("HydrantProgression", "DutyButton");
-        Frames(1);
         Assert.Equal("PowerEffects: Fires tremble before you.", Screen("PowerEffects"));
         Assert.True(Shown("DutyRing"));
         Tap("HydrantProgression", "NavButton");
-        Frames(1);
         Assert.Equal((0, 1), (PlayerPrefs.GetInt("DutyActive"), PlayerPrefs.GetInt("NavActive")));
         Assert.False(Shown("DutyRing"));
         Assert.Equal("PowerEffects: All wounds heal with time.", Screen("PowerEffects"));
         Tap("HydrantProgression", "NavButton");
-        Frames(1);
         Assert.Equal("PowerEffects: No power is in effect.", Screen("PowerEffects"));
         Assert.False(Shown("NavRing"));
 
         Tap("HydrantProgression", "SauceButton");
         Tap("HydrantProgression", "WealthButton");
-        Frames(1);
         foreach (string power in new[] { "Duty", "End", "Nav", "Wealth", "Sauce" })
         {
             Assert.Equal(1, PlayerPrefs.GetInt(power + "Active"));
             Assert.True(Shown(power + "Ring"));
         }
         Tap("HydrantProgression", "SauceButton");
-        Frames(1);
         foreach (string power in new[] { "Duty", "End", "Nav", "Wealth", "Sauce" })
         {
             Assert.Equal(0, PlayerPrefs.GetInt(power + "Active"));
@@ -61,7 +56,6 @@ public class MenuTests : Game
         StartRun();
         AudioSource bgm = Find("BGM").GetComponent<AudioSource>();
         Tap("PauseMenu", "Pause");
-        Frames(1);
         float z = Truck.transform.position.z;
         Frames(30);
         Assert.Equal(z, Truck.transform.position.z);

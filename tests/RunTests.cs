@@ -69,7 +69,6 @@ public class RunTests : Game
         Frames(1);
         ParticleSystem hose = Find("WaterGun").GetComponent<ParticleSystem>();
         Tap("LilSquirter", "WaterSprayLeft");
-        Frames(1);
         Assert.True(hose.isPlaying);
         Assert.True(hose.transform.forward.x < -0.4f);
         Assert.Equal(0.21f, hose.startLifetime, 3);
@@ -111,7 +110,6 @@ public class RunTests : Game
 
         PlayerPrefs.SetInt("DutyActive", 1);
         Tap("HomeScript", "HomeButton");
-        Frames(1);
         StartRun();
         int before = Monies;
         BuildingFireSpawn burning = NextFire();

@@ -17,20 +17,17 @@ public class ShopTests : Game
         Assert.True(Shown("BuyBox"));
         Assert.Equal("PowerUpName: Coin Power Up", Screen("PowerUpName"));
         Tap("PowerUpMenu", "BuyCoinPower");
-        Frames(1);
         Assert.Equal(5000, Monies);
         Assert.Equal(1, PlayerPrefs.GetInt("CoinNum"));
         Assert.Equal("CoinNum: 1", Screen("CoinNum"));
         Assert.True(Reported("ACHIEVEMENT_ID_FIRST_PURCHASE"));
         Tap("PowerUpMenu", "MoniesCheat");
-        Frames(1);
         Assert.Equal("Monies: 6000", Screen("Monies"));
 
         Tap("PowerUpMenu", "ToGamePlay");
         Frames(30);
         Assert.True(Shown("GamePlayUI"));
         Tap("PowerUps", "OpenPowerUps");
-        Frames(1);
         Assert.Equal("CoinText: 1", Screen("CoinText"));
     }
 
@@ -57,11 +54,9 @@ public class ShopTests : Game
 
         PlayerPrefs.SetInt("TotalMonies", 100);
         Tap("UpgradeMenu", "ToGamePlay");
-        Frames(1);
         Tap("HomeScript", "OpenUpgrades");
         Tap("UpgradeMenu", "FireButton");
         Tap("UpgradeMenu", "BuyFire");
-        Frames(1);
         Assert.True(Shown("NotEnoughBox"));
         Assert.False(Shown("BuyBox"));
         Assert.StartsWith("MoniesNeededText: You need 400 more monies", Screen("MoniesNeededText"));
@@ -80,7 +75,6 @@ public class ShopTests : Game
         Tap("UpgradeMenu", "BuyFuel");
         Tap("UpgradeMenu", "BuyWater");
         Tap("UpgradeMenu", "BuyFire");
-        Frames(1);
         Assert.Equal(0, Monies);
         Assert.Equal((100, 175, 0.25f, 20), (PlayerPrefs.GetInt("health"), PlayerPrefs.GetInt("Fuel"), PlayerPrefs.GetFloat("Water"), PlayerPrefs.GetInt("Fire")));
         Assert.Equal("ArmorCostText: 2000", Screen("ArmorCostText"));
@@ -88,9 +82,7 @@ public class ShopTests : Game
 
         Tap("UpgradeMenu", "ResetUpgrades");
         Tap("UpgradeMenu", "ToGamePlay");
-        Frames(1);
         Tap("HomeScript", "OpenUpgrades");
-        Frames(1);
         Assert.Equal((50, 100, 0.2f, 45), (PlayerPrefs.GetInt("health"), PlayerPrefs.GetInt("Fuel"), PlayerPrefs.GetFloat("Water"), PlayerPrefs.GetInt("Fire")));
         Assert.Equal("ArmorCostText: 500", Screen("ArmorCostText"));
         Assert.Equal("FireFill: 0.00", Screen("FireFill"));
@@ -129,7 +121,6 @@ public class ShopTests : Game
         Assert.True(Reported("ACHIEVEMENT_ALL_UPGRADES_ID"));
         PlayerPrefs.SetInt("TotalMonies", 1000000);
         Tap("UpgradeMenu", "ToGamePlay");
-        Frames(1);
         Tap("UpgradeMenu", "BuyArmor");
         Assert.Equal(1000000, Monies);
     }
