@@ -200,11 +200,11 @@ public class NewItemSpawn : MonoBehaviour
 		yield return new WaitForSeconds(0);
 		if(RandomCar < 21)
 		{
-			bool littleMonkyShine = false;
+			bool done = false;
 			// Scans upward from RandomCar for an inactive vehicle. If none is free up to index 20,
 			// it picks a new start in 0 to 19 and scans again; once a scan from 0 finds none, every
 			// vehicle is out and none is placed.
-			while(!littleMonkyShine)
+			while(!done)
 			{
 				for (int i = RandomCar; i < 21; i++)
 				{
@@ -212,14 +212,14 @@ public class NewItemSpawn : MonoBehaviour
 					{
 						Vehicles[i].transform.position = generationPoint.position;
 						Vehicles[i].SetActive(true);
-						littleMonkyShine = true;
+						done = true;
 						break;
 					}
 					else
 					{
 					    if(i == 20)
 					    {
-						    littleMonkyShine = RandomCar == 0;
+						    done = RandomCar == 0;
 						    RandomCar = Random.Range(0, 20);
 					    }
 					}
