@@ -108,18 +108,18 @@ public class HydrantProgression : MonoBehaviour {
     }
 
     /// <summary>
-    /// Clears every pref other than str and hides every ring whose name is not str2. Passing names
-    /// that match nothing clears them all.
+    /// Clears every pref other than keepPref and hides every ring whose name is not keepRing.
+    /// Passing names that match nothing clears them all.
     /// </summary>
-    void deActivate(string str, string str2)
+    void deActivate(string keepPref, string keepRing)
     {
         for (int i = 0; i < 5; i++)
         {
-            if(prefs[i] != str)
+            if(prefs[i] != keepPref)
             {
                 PlayerPrefs.SetInt(prefs[i], 0);
             }
-            if (rings[i].name != str2)
+            if (rings[i].name != keepRing)
             {
                 rings[i].SetActive(false);
             }
