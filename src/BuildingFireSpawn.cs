@@ -36,7 +36,7 @@ public class BuildingFireSpawn : MonoBehaviour {
 
     public bool Extinguished;
 
-    int Num;
+    int CountedFires;
 
     // Use this for initialization
     void Start () {
@@ -67,7 +67,7 @@ public class BuildingFireSpawn : MonoBehaviour {
         Start();
         originalHP = HP;
         Extinguished = false;
-        Num = 0;
+        CountedFires = 0;
         if (PlayerPrefs.GetInt("DutyActive") == 1)
         {
             Auto = true;
@@ -182,12 +182,12 @@ public class BuildingFireSpawn : MonoBehaviour {
                 }
             }
         }
-        // Num keeps the fire counter from going up more than once per enable, while Extinguished
-        // stays true.
-        if (Extinguished && Num == 0)
+        // CountedFires keeps the fire counter from going up more than once per enable, while
+        // Extinguished stays true.
+        if (Extinguished && CountedFires == 0)
         {
             AddNumFires();
-            Num = 1;
+            CountedFires = 1;
         }
     }
 
