@@ -47,7 +47,7 @@ public class CoinPowerUp : MonoBehaviour
 
         if (CoinPowerUpActive == true && Time.timeScale > 0) //this updates the fill bar so users know how much time they have until the DoubleCoin run out
         {
-            // Drains per frame, not per second: 1 / 0.0005 = 2000 frames, about 33 s at 60 fps.
+            // Drains per frame, not per second: 1 / 0.0005 = 2000 frames, about 67 s at 30 fps.
             PowerUpBarFill.fillAmount = PowerUpBarFill.fillAmount - .0005f;
         }
 
@@ -60,7 +60,7 @@ public class CoinPowerUp : MonoBehaviour
     }
 
     /// <summary>
-    /// Not started in the code shown; the fill bar is what ends the boost.
+    /// Nothing starts this coroutine; the fill bar is what ends the boost.
     /// </summary>
     IEnumerator CoinTimer() //Doesn't call the function
     {     

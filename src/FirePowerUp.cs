@@ -42,7 +42,7 @@ public class FirePowerUp : MonoBehaviour
         DoubleFireText.text = "" + DoubleFireNum;
         if (FirePowerUpActive == true && Time.timeScale > 0) //this updates the fill bar so users know how much time they have until the DoubleFlame run out
         {
-            // 0.0005 per frame gives 2000 frames, about 33 s at 60 fps.
+            // 0.0005 per frame gives 2000 frames, about 67 s at 30 fps.
             PowerUpBarFill.fillAmount = PowerUpBarFill.fillAmount - .0005f;
         }
 
@@ -54,7 +54,7 @@ public class FirePowerUp : MonoBehaviour
     }
 
     /// <summary>
-    /// Not started in the code shown; the fill bar ends the boost.
+    /// Nothing starts this coroutine; the fill bar ends the boost.
     /// </summary>
     IEnumerator DoubleFireTimer() //Doesn't call the function
     {     
